@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class ButtonEffect : MonoBehaviour
+{
+
+    // Use this for initialization
+   
+    void Start ()
+    {
+        // From a zero start, this tilts to +5 so the pingpong swings between +5 and -5 degrees at
+        // 45 degrees per second.
+        gameObject.transform.Rotate(new Vector3(0,0,5));
+        iTween.RotateTo(gameObject, iTween.Hash("z", -5f, "loopType", iTween.LoopType.pingPong, "speed", 45f ,"easeType", iTween.EaseType.linear));
+    }
+	
+	// Update is called once per frame
+	void Update ()
+	{
+	
+	}
+}

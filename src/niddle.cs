@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class niddle : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+
+		// Pre-tilting by -5 makes the swing run from -5 to 5 degrees when it starts from zero
+		// rotation.
+		gameObject.transform.Rotate (new Vector3 (0, 0, -5));
+
+		iTween.RotateTo (this.gameObject, iTween.Hash ("z",5, "loopType", iTween.LoopType.pingPong, "time", 0.7f, "easeType", iTween.EaseType.linear));
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
