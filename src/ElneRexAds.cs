@@ -98,6 +98,7 @@ public class ElneRexAds : MonoBehaviour
 // Interstatial
     public static void Show_Interstatial()
     {
+        FindObjectOfType<AdsManager>().show_interstatial();
     }
 
 // Rewarded
