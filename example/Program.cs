@@ -42,7 +42,9 @@ public static class Host
                 Act(a[1], Tap);
                 break;
             case "drag":
-                Act(a[1], g => Drag(g, GameObject.Find(a[2])));
+                var target = GameObject.Find(a[2]);
+                if (target == null) Console.WriteLine("no active object " + a[2]);
+                else Act(a[1], g => Drag(g, target));
                 break;
             case "send":
                 Act(a[1], g => g.SendMessage(a[2], a.Length > 3 ? int.Parse(a[3]) : (object)null));
@@ -131,7 +133,7 @@ public static class Host
             string off = c is Behaviour b && !b.enabled ? " off" : "";
             s += " | " + c switch
             {
-                SpriteRenderer r => $"SpriteRenderer{off} sprite={r.sprite?.name} alpha={r.color.a:0.##} order={r.sortingOrder}",
+                SpriteRenderer r => $"SpriteRenderer{off} sprite={r.sprite?.name} color=({r.color.r:0.##}, {r.color.g:0.##}, {r.color.b:0.##}, {r.color.a:0.##}) order={r.sortingOrder}",
                 Image i => $"Image{off} sprite={i.sprite?.name} fill={i.fillAmount:0.###} origin={i.fillOrigin}",
                 Text x => $"Text '{x.text}'",
                 Button u => $"Button{off}{(u.interactable ? "" : " locked")}",

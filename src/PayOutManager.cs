@@ -63,6 +63,8 @@ public class PayOutManager : MonoBehaviour
             _Customer = _CustomerParent.transform.GetChild(_CurrentCustomer).gameObject;
             StartCoroutine(MoveInCustomer());
             _CurrentCustomer++;
+            // Each customer's items start again at child 1.
+            _CustomerItem = 1;
             SetCustomerItem();
             PlayerPrefs.SetInt(_Customer.name, 0);
             PlayerPrefs.SetInt(_Customer.name+ "Item1", 0);

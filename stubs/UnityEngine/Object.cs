@@ -98,20 +98,19 @@ namespace UnityEngine
 
         public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
-        public T AddComponent<T>() where T : Component, new()
+        public T AddComponent<T>() where T : Component, new() => (T)AddComponent(typeof(T));
+
+        // Adds the components that the type requires first; a second copy of a type that disallows
+        // multiples is refused.
+        public Component AddComponent(Type type)
         {
-            foreach (RequireComponent r in Attribute.GetCustomAttributes(typeof(T), typeof(RequireComponent), true))
+            foreach (RequireComponent r in Attribute.GetCustomAttributes(type, typeof(RequireComponent), true))
                 if (!components.Any(r.type.IsInstanceOfType)) AddComponent(r.type);
-            if (Attribute.IsDefined(typeof(T), typeof(DisallowMultipleComponent)) && GetComponent<T>() != null)
+            if (Attribute.IsDefined(type, typeof(DisallowMultipleComponent)) && components.Any(type.IsInstanceOfType))
             {
-                Debug.LogError("Can't add component '" + typeof(T).Name + "' to " + name + " because it doesn't allow multiple");
+                Debug.LogError("Can't add component '" + type.Name + "' to " + name + " because such a component is already added");
                 return null;
             }
-            return (T)AddComponent(typeof(T));
-        }
-
-        Component AddComponent(Type type)
-        {
             var c = (Component)Activator.CreateInstance(type);
             c.gameObject = this;
             components.Add(c);
