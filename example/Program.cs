@@ -50,7 +50,9 @@ public static class Host
                 Act(a[1], g => g.SendMessage(a[2], a.Length > 3 ? int.Parse(a[3]) : (object)null));
                 break;
             case "show":
-                foreach (var g in Engine.Objects.Where(g => g.name == a[1]).ToList()) Console.WriteLine(Describe(g));
+                var all = Engine.Objects.Where(g => g.name == a[1]).ToList();
+                if (all.Count == 0) Console.WriteLine("no object " + a[1]);
+                all.ForEach(g => Console.WriteLine(Describe(g)));
                 break;
             case "pref":
                 Console.WriteLine(a[1] + " = " + PlayerPrefs.GetInt(a[1]));
@@ -71,7 +73,7 @@ public static class Host
         }
     }
 
-    public static void Run(float seconds)
+    static void Run(float seconds)
     {
         for (int i = (int)Math.Round(seconds * 60); i > 0; i--) Engine.Step();
     }

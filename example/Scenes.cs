@@ -71,7 +71,6 @@ static class Scenes
             var button = Obj("Level" + i).Ui(() => market.OnClickLevelBtn(level));
             if (i == 1) continue;
             var overlay = Obj("b-" + i, button);
-            overlay.AddComponent<Button>();
             var locked = overlay.AddComponent<ElneRex_Rewarded_Canvas>();
             locked.videoIcon = Obj("VideoIcon" + i, overlay).Img("VideoIcon");
             locked.lockIcon = Spr("LockIcon");
@@ -294,9 +293,9 @@ static class Scenes
     // game2 snaps into the slot empty1; game3 is a second piece, also a place to drop game2 outside the slot.
     static void Game2()
     {
-        Obj("game2", x: 4, y: -2).Sr("Piece").Box().AddComponent<dg>();
+        Obj("game2", x: 4, y: -2).Sr("Piece").AddComponent<dg>();
         Obj("empty1", x: 0.5f, y: 2).Sr("Slot", 0);
-        Obj("game3", x: -4, y: -2).Sr("Piece2").Box().AddComponent<dg>();
+        Obj("game3", x: -4, y: -2).Sr("Piece2").AddComponent<dg>();
         Camera();
     }
 
@@ -356,7 +355,7 @@ static class Scenes
         Particles(new[] { "subpar1", "subpar2" });
         Sounds(new[] { "task4", "task5" });
 
-        Obj("dg2", x: 1, y: -2).Sr("Piece").Box().AddComponent<dg2>();
+        Obj("dg2", x: 1, y: -2).Sr("Piece").AddComponent<dg2>();
         var drag = Obj("Draging", x: -4, y: -4).Sr("DragIdle");
         drag.AddComponent<BoxCollider2D>();
         var draging = drag.AddComponent<Draging>();
