@@ -120,8 +120,7 @@ namespace UnityEngine
             }
         }
 
-        static List<MonoBehaviour> Scripts() =>
-            objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+        static MonoBehaviour[] Scripts() => Object.FindObjectsOfType<MonoBehaviour>();
 
         static bool Live(MonoBehaviour b) => b && b.awoken && b.enabled && b.gameObject.activeInHierarchy;
 
@@ -241,7 +240,7 @@ namespace UnityEngine
         // trigger, send OnTriggerEnter to every script of both objects.
         static void Triggers()
         {
-            var boxes = FindAll<BoxCollider>().Where(c => c.enabled).ToList();
+            var boxes = Object.FindObjectsOfType<BoxCollider>().Where(c => c.enabled).ToList();
             var now = new HashSet<(int, int)>();
             var entered = new List<(BoxCollider, BoxCollider)>();
             for (int i = 0; i < boxes.Count; i++)
@@ -260,8 +259,6 @@ namespace UnityEngine
                 Send(b.gameObject, "OnTriggerEnter", a);
             }
         }
-
-        static IEnumerable<T> FindAll<T>() => objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<T>());
 
         static bool Overlap(BoxCollider a, BoxCollider b)
         {
