@@ -1,6 +1,6 @@
 // The console host: it stands where Unity stands. It registers a builder for each scene, loads Menu
-// as the game's first scene and then the scene named on the command line, and plays the commands
-// read from standard input (see README).
+// as the game's first scene and then the scene named on the command line (with the device offline
+// if asked), and plays the commands read from standard input (see README).
 using System;
 using System.Globalization;
 using System.Linq;
@@ -13,18 +13,26 @@ public static class Host
 {
     public static void Main(string[] args)
     {
-        Start(args.Length > 0 ? args[0] : "Menu");
+        Start(args.FirstOrDefault(a => a != "offline") ?? "Menu", args.Contains("offline"));
         for (string line; (line = Console.ReadLine()) != null;) Exec(line);
     }
 
-    public static void Start(string scene)
+    public static void Start(string scene, bool offline = false)
     {
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         Engine.Reset();
+        if (offline) Application.internetReachability = NetworkReachability.NotReachable;
         Scenes.Register();
         Engine.Load("Menu");
-        if (scene == "Menu") return;
+        if (scene == "Menu") Engine.Step();
+        else Load(scene);
+    }
+
+    // The scene loads at the end of one frame and its scripts start in the next, before any command.
+    static void Load(string scene)
+    {
         SceneManager.LoadScene(scene);
+        Engine.Step();
         Engine.Step();
     }
 
@@ -58,8 +66,7 @@ public static class Host
                 Console.WriteLine(a[1] + " = " + PlayerPrefs.GetInt(a[1]));
                 break;
             case "load":
-                SceneManager.LoadScene(a[1]);
-                Engine.Step();
+                Load(a[1]);
                 break;
             case "offline":
                 Application.internetReachability = NetworkReachability.NotReachable;

@@ -364,12 +364,14 @@ static class Scenes
         draging.sortingLayer = 20;
         var marker = Obj("", y: -8);
         marker.AddComponent<AudioSource>();
+        marker.AddComponent<BoxCollider2D>();
         var script = marker.AddComponent<Marker_Script_f>();
         script.Marker_icon = Obj("MarkerIcon").Sr("MarkerIcon");
         script.Marker = Obj("Marker").Sr("Marker");
         script.Marker.GetComponent<SpriteRenderer>().enabled = false;
         script.Current_Packet = Obj("CurrentPacket", active: false);
         script.Next_Packet = Obj("NextPacket", active: false);
+        Obj("MarkerStop", x: 1.5f, y: -8).AddComponent<BoxCollider2D>();
         Obj("Left", x: -3, y: -8);
         Obj("Right", x: 5, y: -8);
         Obj("FarCorner", x: -5, y: 5);

@@ -9,7 +9,7 @@ namespace DG.Tweening
 {
     public enum LoopType { Restart, Yoyo }
 
-    public enum LogBehaviour { Default, Verbose, ErrorsOnly }
+    public enum LogBehaviour { ErrorsOnly }
 
     public class Tween
     {

@@ -71,7 +71,7 @@ namespace UnityEngine
         public Vector3 ScreenToWorldPoint(Vector3 position) => position;
     }
 
-    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
+    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera }
 
     public class Canvas : Behaviour
     {
@@ -84,20 +84,15 @@ namespace UnityEngine
         public bool isTrigger;
     }
 
-    // Covers its object's position plus or minus size times scale over two.
-    public class BoxCollider : Collider
-    {
-        public Vector3 size = new Vector3(1, 1, 1);
-    }
+    // A box collider covers its object's position plus or minus half its scale.
+    public class BoxCollider : Collider { }
 
     public class BoxCollider2D : Behaviour
     {
-        public Vector2 size = new Vector2(1, 1);
-
         public bool OverlapPoint(Vector2 point)
         {
             Vector3 p = transform.position, s = transform.localScale;
-            return Math.Abs(point.x - p.x) * 2 <= Math.Abs(size.x * s.x) && Math.Abs(point.y - p.y) * 2 <= Math.Abs(size.y * s.y);
+            return Math.Abs(point.x - p.x) * 2 <= Math.Abs(s.x) && Math.Abs(point.y - p.y) * 2 <= Math.Abs(s.y);
         }
     }
 

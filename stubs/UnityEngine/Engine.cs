@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's player loop: scenes built by the host, the script lifecycle
-// (Awake, OnEnable, Start, Update, OnDisable), coroutines, Invoke, trigger overlaps of BoxColliders,
+// (Awake, OnEnable, Start, Update, OnDisable), coroutines, Invoke, trigger overlaps of BoxColliders and 2D contacts,
 // deferred Destroy and scene loads. One frame is 1/60 s.
 using System;
 using System.Collections;
@@ -26,7 +26,6 @@ namespace UnityEngine
         static readonly List<(double at, Action action)> later = new List<(double, Action)>();
         static readonly List<Routine> routines = new List<Routine>();
         static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-        static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         static HashSet<(int, int)> touching = new HashSet<(int, int)>();
         static string pendingScene;
 
@@ -181,13 +180,10 @@ namespace UnityEngine
         internal static void Call(MonoBehaviour b, string method, object value = null)
         {
             var type = b.GetType();
-            if (!methods.TryGetValue((type, method), out var m))
-            {
-                for (var t = type; m == null && t != typeof(MonoBehaviour); t = t.BaseType)
-                    m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-                        .FirstOrDefault(x => x.Name == method && x.GetParameters().Length <= 1);
-                methods[(type, method)] = m;
-            }
+            MethodInfo m = null;
+            for (var t = type; m == null && t != typeof(MonoBehaviour); t = t.BaseType)
+                m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                    .FirstOrDefault(x => x.Name == method && x.GetParameters().Length <= 1);
             if (m == null) return;
             var p = m.GetParameters();
             object[] args = p.Length == 0 ? null
@@ -237,36 +233,41 @@ namespace UnityEngine
         }
 
         // Each frame, two enabled BoxColliders on active objects that start to overlap, one of them a
-        // trigger, send OnTriggerEnter to every script of both objects.
+        // trigger, send OnTriggerEnter to every script of both objects; two BoxCollider2Ds that start
+        // to overlap send them OnCollisionEnter2D.
         static void Triggers()
         {
-            var boxes = Object.FindObjectsOfType<BoxCollider>().Where(c => c.enabled).ToList();
             var now = new HashSet<(int, int)>();
-            var entered = new List<(BoxCollider, BoxCollider)>();
-            for (int i = 0; i < boxes.Count; i++)
-                for (int j = i + 1; j < boxes.Count; j++)
-                {
-                    BoxCollider a = boxes[i], b = boxes[j];
-                    if (!(a.isTrigger || b.isTrigger) || !Overlap(a, b)) continue;
-                    var key = (Math.Min(a.id, b.id), Math.Max(a.id, b.id));
-                    now.Add(key);
-                    if (!touching.Contains(key)) entered.Add((a, b));
-                }
-            touching = now;
-            foreach (var (a, b) in entered)
+            var entered = new List<(GameObject, string, object)>();
+            void Pairs<T>(string message, Func<T, T, bool> touch, Func<T, object> with) where T : Behaviour
             {
-                Send(a.gameObject, "OnTriggerEnter", b);
-                Send(b.gameObject, "OnTriggerEnter", a);
+                var boxes = Object.FindObjectsOfType<T>().Where(c => c.enabled).ToList();
+                for (int i = 0; i < boxes.Count; i++)
+                    for (int j = i + 1; j < boxes.Count; j++)
+                    {
+                        T a = boxes[i], b = boxes[j];
+                        if (!touch(a, b)) continue;
+                        var key = (Math.Min(a.id, b.id), Math.Max(a.id, b.id));
+                        now.Add(key);
+                        if (touching.Contains(key)) continue;
+                        entered.Add((a.gameObject, message, with(b)));
+                        entered.Add((b.gameObject, message, with(a)));
+                    }
             }
+            Pairs<BoxCollider>("OnTriggerEnter", (a, b) => (a.isTrigger || b.isTrigger) && Overlap(a, b, false), other => other);
+            Pairs<BoxCollider2D>("OnCollisionEnter2D", (a, b) => Overlap(a, b, true), other => new Collision2D());
+            touching = now;
+            foreach (var (g, message, with) in entered) Send(g, message, with);
         }
 
-        static bool Overlap(BoxCollider a, BoxCollider b)
+        // Boxes of unit size times scale; a flat pair ignores depth.
+        static bool Overlap(Component a, Component b, bool flat)
         {
             Vector3 d = a.transform.position - b.transform.position;
             Vector3 sa = a.transform.localScale, sb = b.transform.localScale;
-            return Math.Abs(d.x) * 2 < Math.Abs(a.size.x * sa.x) + Math.Abs(b.size.x * sb.x)
-                && Math.Abs(d.y) * 2 < Math.Abs(a.size.y * sa.y) + Math.Abs(b.size.y * sb.y)
-                && Math.Abs(d.z) * 2 < Math.Abs(a.size.z * sa.z) + Math.Abs(b.size.z * sb.z);
+            return Math.Abs(d.x) * 2 < Math.Abs(sa.x) + Math.Abs(sb.x)
+                && Math.Abs(d.y) * 2 < Math.Abs(sa.y) + Math.Abs(sb.y)
+                && (flat || Math.Abs(d.z) * 2 < Math.Abs(sa.z) + Math.Abs(sb.z));
         }
     }
 

@@ -33,11 +33,7 @@ namespace UnityEngine
 
         public static void DestroyImmediate(Object obj) => Engine.Kill(obj);
 
-        public static void DontDestroyOnLoad(Object target)
-        {
-            var go = target as GameObject ?? ((Component)target).gameObject;
-            go.transform.root.gameObject.keep = true;
-        }
+        public static void DontDestroyOnLoad(Object target) => ((GameObject)target).transform.root.gameObject.keep = true;
 
         public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
 

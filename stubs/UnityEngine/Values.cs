@@ -81,7 +81,7 @@ namespace UnityEngine
         public static void LogError(object message) => Console.WriteLine("[error] " + message);
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved, Ended, Canceled }
 
     public struct Touch
     {
@@ -116,7 +116,7 @@ namespace UnityEngine
         public static bool HasKey(string key) => prefs.ContainsKey(key);
     }
 
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
     public static class Application
     {

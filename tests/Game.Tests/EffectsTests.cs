@@ -117,7 +117,7 @@ public class EffectsTests
     {
         var play = new Play("Effects");
         Transform cube = Obj("cubeB").transform, target = Obj("SequenceTarget").transform;
-        play.Do("wait 1");
+        play.Do("wait 0.98"); // the host has already run the scene's first frame
         Assert.Equal((-2f, 2f), ((float)Math.Round(cube.position.x, 2), (float)Math.Round(cube.position.y, 2)));
         Assert.Equal(Obj("cubeA").transform.position, cube.position);
         Assert.Equal(2, target.position.y, 2);
@@ -162,11 +162,12 @@ public class EffectsTests
         Assert.Equal(new Vector3(-4, -4), Obj("Draging").transform.position);
         Assert.Equal("DragIdle", Get<SpriteRenderer>("Draging").sprite.name);
 
-        play.Do("send \"\" OnCollisionEnter2D");
-        Assert.False(Get<SpriteRenderer>("MarkerIcon").enabled);
-        Assert.True(Get<SpriteRenderer>("Marker").enabled);
         play.Do("drag \"\" Left");
         Assert.Equal(0, Obj("").transform.position.x);
+        Assert.True(Get<SpriteRenderer>("MarkerIcon").enabled);
+        play.Do("drag \"\" MarkerStop");
+        Assert.False(Get<SpriteRenderer>("MarkerIcon").enabled);
+        Assert.True(Get<SpriteRenderer>("Marker").enabled);
         play.Do("drag \"\" Right");
         Assert.Equal(2.22f, Obj("").transform.position.x);
         Assert.Null(Get<Marker_Script_f>(""));

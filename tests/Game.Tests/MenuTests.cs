@@ -78,8 +78,8 @@ public class MenuTests
     [Fact]
     public void WithNoVideoTheLockOpensTheInternetPopUp()
     {
-        var play = new Play("Menu");
-        play.Do("offline", "wait 1.1", "tap b-2");
+        var play = new Play("Menu", offline: true);
+        play.Do("wait 1.1", "tap b-2");
         Assert.Equal("LockIcon", Get<Image>("VideoIcon2").sprite.name);
         Assert.True(Obj("InternetPopUp").activeSelf);
         Assert.False(Obj("WatchVideoPopUp").activeSelf);
@@ -100,8 +100,8 @@ public class MenuTests
     [Fact]
     public void Tk2dLockIsDarkWithoutAVideoAndUnlocksOnTap()
     {
-        var play = new Play("Menu");
-        play.Do("offline", "wait 1.1", "tap b-4");
+        var play = new Play("Menu", offline: true);
+        play.Do("wait 1.1", "tap b-4");
         Assert.Equal(new Color(0.23529412f, 0.19607843f, 0.19607843f, 1f), Get<SpriteRenderer>("b-4").color);
         Assert.Equal("LockIcon", Get<SpriteRenderer>("VideoIcon4").sprite.name);
         Assert.Equal("RewardedPop", Get<Animator>("RewardedPopUp").state);
@@ -156,7 +156,7 @@ public class MenuTests
     {
         var play = new Play("Menu");
         play.Do("wait 0.2", "tap SoundButton", "load Menu", "wait 0.2");
-        Assert.All(Engine.Objects.Where(g => g.name == "SoundButton"), g => Assert.Equal("SoundOff", g.GetComponent<Image>().sprite.name));
+        Assert.Equal("SoundOff", Assert.Single(Engine.Objects, g => g.name == "SoundButton").GetComponent<Image>().sprite.name);
         Assert.Contains("[audio] BgSound (muted)", play.Do("send BgSound PlayMenuSound"));
     }
 

@@ -13,10 +13,10 @@ sealed class Play
     readonly StringWriter output = new StringWriter();
     int read;
 
-    public Play(string scene)
+    public Play(string scene, bool offline = false)
     {
         Console.SetOut(output);
-        Host.Start(scene);
+        Host.Start(scene, offline);
     }
 
     // Returns what the game printed since the last call.
