@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's player loop: scenes built by the host, the script lifecycle
-// (Awake, OnEnable, Start, Update, OnDisable), coroutines, Invoke, trigger overlaps of BoxColliders and 2D contacts,
-// deferred Destroy and scene loads. One frame is 1/60 s.
+// (Awake, OnEnable, Start, Update, OnDisable), coroutines, Invoke, trigger overlaps of BoxColliders
+// and 2D contacts, deferred Destroy and scene loads. One frame is 1/60 s.
 using System;
 using System.Collections;
 using System.Collections.Generic;
