@@ -89,11 +89,11 @@ namespace DG.Tweening
             Vector3 v = p >= 1 ? to : from + (to - from) * e;
             if (jumps > 0 && p < 1) v.y += jumpPower * (float)Math.Abs(Math.Sin(Math.PI * jumps * p));
             Vector3 now = get();
-            set(new Vector3(axes[0] ? v.x : now.x, axes.Length > 1 && axes[1] ? v.y : now.y, axes.Length > 2 && axes[2] ? v.z : now.z));
+            set(new Vector3(axes[0] ? v.x : now.x, axes[1] ? v.y : now.y, axes[2] ? v.z : now.z));
         }
 
         float End(int axis, float start, float given) =>
-            axis < axes.Length && axes[axis] ? (relative ? start + given : given) : start;
+            axes[axis] ? (relative ? start + given : given) : start;
     }
 
     public class Sequence : Tween
