@@ -35,7 +35,7 @@ public class ElneRex_Rewarded_Canvas : MonoBehaviour
 
         
             // Each button attaches its own retry handler to the shared instance, so one failure
-            // makes every button request again.
+            // makes every button request again. OnDestroy takes it off.
             rewardBasedVideo.OnAdFailedToLoad += HandleRewardBasedVideoFailedToLoad;
             RequestRewardBasedVideo();
         
@@ -155,19 +155,22 @@ public class ElneRex_Rewarded_Canvas : MonoBehaviour
         RequestRewardBasedVideo();
 
     }
+    void OnDestroy()
+    {
+        RewardBasedVideoAd.Instance.OnAdFailedToLoad -= HandleRewardBasedVideoFailedToLoad;
+    }
     IEnumerator OnClickWatchVideoBtn()
     {
-        // The popup's OK button is removed and added again, which drops listeners left by earlier
-        // clicks on other buttons; child 1 must hold OK at index 0 and Cancel at index 1.
+        // The popup's OK and Cancel buttons are removed and added again, which drops listeners left
+        // by earlier clicks on other buttons; child 1 must hold OK at index 0 and Cancel at index 1.
         if (_WatchVideoPopUp.transform.GetChild(1).GetChild(0).gameObject.GetComponent<Button>())
         {
             Destroy(_WatchVideoPopUp.transform.GetChild(1).GetChild(0).gameObject.GetComponent<Button>());
-            // Destroy only takes effect at the end of the frame, so the wait lets the old Button
-            // go before a new one is added.
+            Destroy(_WatchVideoPopUp.transform.GetChild(1).GetChild(1).gameObject.GetComponent<Button>());
+            // Destroy only takes effect at the end of the frame, so the wait lets the old Buttons
+            // go before new ones are added.
             yield return new WaitForSeconds(0.1f);
             _WatchVideoPopUp.transform.GetChild(1).GetChild(0).gameObject.AddComponent<Button>();
-            // Only the OK button is removed first; Cancel gets one more Button each time, so this
-            // relies on AddComponent's handling of a repeat.
             _WatchVideoPopUp.transform.GetChild(1).GetChild(1).gameObject.AddComponent<Button>();
             _WatchVideoPopUp.transform.GetChild(1).GetChild(0).gameObject.GetComponent<Button>().onClick.AddListener(() => { OnClickVideoOkBtn(); });
             _WatchVideoPopUp.transform.GetChild(1).GetChild(1).gameObject.GetComponent<Button>().onClick.AddListener(() => { CloseWatchVideoBtn(); });
@@ -194,6 +197,7 @@ public class ElneRex_Rewarded_Canvas : MonoBehaviour
         if (_InternetNoAvailbelePopUp.transform.GetChild(1).GetChild(1).gameObject.GetComponent<Button>())
         {
             Destroy(_InternetNoAvailbelePopUp.transform.GetChild(1).GetChild(1).gameObject.GetComponent<Button>());
+            Destroy(_InternetNoAvailbelePopUp.transform.GetChild(1).GetChild(2).gameObject.GetComponent<Button>());
             yield return new WaitForSeconds(0.1f);
             _InternetNoAvailbelePopUp.transform.GetChild(1).GetChild(1).gameObject.AddComponent<Button>();
             _InternetNoAvailbelePopUp.transform.GetChild(1).GetChild(2).gameObject.AddComponent<Button>();

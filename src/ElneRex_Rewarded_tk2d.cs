@@ -163,4 +163,9 @@ public class ElneRex_Rewarded_tk2d : MonoBehaviour
         RequestRewardBasedVideo();
     }
 
+    void OnDestroy()
+    {
+        RewardBasedVideoAd.Instance.OnAdFailedToLoad -= HandleRewardBasedVideoFailedToLoad;
+    }
+
 }

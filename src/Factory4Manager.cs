@@ -32,6 +32,7 @@ public class Factory4Manager : MonoBehaviour {
 	public GameObject _MoveBeltItem;
 
 	void Start(){
+		CheckSound ();
 		StartCoroutine (StartScene ());
 		_MoveBelt.transform.DOLocalMoveX (0, 2);
 	}

@@ -28,6 +28,7 @@ public class Factory7Manager : MonoBehaviour
     void Start()
     {
         ElneRexAds.Show_Interstatial();
+        CheckSound();
         // The first visit starts at round 1, so the mould lookups below stay in range.
         if (!PlayerPrefs.HasKey("SceneCounter"))
         {

@@ -11,6 +11,7 @@ public class Factory8Manager : MonoBehaviour
     void Start()
     {
         ElneRexAds.Show_Interstatial();
+        CheckSound();
     }
     public void ActiveNext()
     {

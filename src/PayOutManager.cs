@@ -44,6 +44,7 @@ public class PayOutManager : MonoBehaviour
     IEnumerator Start()
     {
         ElneRexAds.Show_Interstatial();
+        CheckSound();
         _IsPackit2 = true;
         yield return new WaitForSeconds(0.1f);
         _TempObj1 = _Swtich1;
@@ -63,8 +64,9 @@ public class PayOutManager : MonoBehaviour
             _Customer = _CustomerParent.transform.GetChild(_CurrentCustomer).gameObject;
             StartCoroutine(MoveInCustomer());
             _CurrentCustomer++;
-            // Each customer's items start again at child 1.
+            // Each customer's items start again at child 1, and its belt packs at the first.
             _CustomerItem = 1;
+            _CountProcess = 0;
             SetCustomerItem();
             PlayerPrefs.SetInt(_Customer.name, 0);
             PlayerPrefs.SetInt(_Customer.name+ "Item1", 0);
@@ -116,9 +118,10 @@ public class PayOutManager : MonoBehaviour
         // Matches the 2-second walk-off, so the next customer only starts once this one has left.
         yield return new WaitForSeconds(2);
         print("Call next");
+        // Cleared before the next customer is set up, so a MoveOut set by its SetCustomerItem stays.
+        MoveOut = false;
         SetCustomer();
         yield return new WaitForSeconds(1);
-        MoveOut = false;
     }
 
 

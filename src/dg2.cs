@@ -43,10 +43,10 @@ public class dg2 : MonoBehaviour {
 		Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z); 
 		
 		Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
-		// The sprite only follows the pointer while it sits at x >= 0 and y <= -0.7, and z is
-		// forced to -1.
-		if (this.gameObject.transform.position.x >=0) {
-			if(this.gameObject.transform.position.y<= -0.7){
+		// The sprite only follows the pointer to points at x >= 0 and y <= -0.7, and z is forced
+		// to -1.
+		if (curPosition.x >=0) {
+			if(curPosition.y<= -0.7){
 				this.gameObject.transform.position =new Vector3( curPosition.x,curPosition.y,-1);
 				this.gameObject.GetComponent<SpriteRenderer> ().sortingOrder=50;
 

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Plays a 0.7 x/y scale tween each time the object is enabled, and collapses it to zero scale when
-/// disabled.
+/// Plays a 0.7 x/y scale tween each time the object is enabled. ScaleTo collapses it to zero scale
+/// when disabled, so it grows again; ScaleFrom keeps the scale that it returns to.
 /// </summary>
 public class iTweenScaleHelper : MonoBehaviour
 {
@@ -45,7 +45,9 @@ public class iTweenScaleHelper : MonoBehaviour
 
     private void OnDisable()
     {
-        // Leaves the object invisible at zero scale until it is enabled again.
-        gameObject.transform.localScale = new Vector3(0,0,0);
+        // Leaves a ScaleTo object invisible at zero scale until it is enabled again. A ScaleFrom
+        // object keeps its scale, which is where its next tween ends.
+        if (toTransform == ToTransform.ScaleTo)
+            gameObject.transform.localScale = new Vector3(0,0,0);
     }
 }

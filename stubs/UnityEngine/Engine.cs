@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's player loop: scenes built by the host, the script lifecycle
-// (Awake, OnEnable, Start, Update, OnDisable), coroutines, Invoke, trigger overlaps of BoxColliders
-// and 2D contacts, deferred Destroy and scene loads. One frame is 1/60 s.
+// (Awake, OnEnable, Start, Update, OnDisable, OnDestroy), coroutines, Invoke, trigger overlaps of
+// BoxColliders and 2D contacts, deferred Destroy and scene loads. One frame is 1/60 s.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -155,6 +155,7 @@ namespace UnityEngine
             {
                 foreach (var c in g.transform.children.ToList()) Kill(c.gameObject);
                 if (g.activeInHierarchy) Deactivate(g);
+                foreach (var b in g.components.OfType<MonoBehaviour>().Where(b => b.awoken)) Call(b, "OnDestroy");
                 g.destroyed = true;
                 g.components.ForEach(c => c.destroyed = true);
                 g.transform.parent?.children.Remove(g.transform);
@@ -163,6 +164,7 @@ namespace UnityEngine
             else if (o is Component c)
             {
                 if (c is MonoBehaviour b && Live(b)) Call(b, "OnDisable");
+                if (c is MonoBehaviour d && d.awoken) Call(d, "OnDestroy");
                 c.destroyed = true;
                 c.gameObject.components.Remove(c);
             }

@@ -55,6 +55,8 @@ public class EffectsTests
         Assert.Equal(new Vector3(1, 1, 1), Obj("ScaleHelperFrom").transform.localScale);
         Obj("ScaleHelperTo").SetActive(false);
         Assert.Equal(new Vector3(0, 0, 0), Obj("ScaleHelperTo").transform.localScale);
+        Obj("ScaleHelperFrom").SetActive(false);
+        Obj("ScaleHelperFrom").SetActive(true);
 
         Obj("MoveTo").GetComponent<MoveTo>().Moveto(Obj("next"), 2, 1, 1, 0.5f, iTween.EaseType.linear, "nexteffect", Obj("Indi1"));
         play.Do("wait 1.4");
@@ -62,6 +64,7 @@ public class EffectsTests
         play.Do("wait 0.2");
         Assert.Equal(1, Obj("next").transform.position.y);
         Assert.NotNull(Get<LeftArrowEffect>("next"));
+        Assert.Equal(new Vector3(1, 1, 1), Obj("ScaleHelperFrom").transform.localScale);
     }
 
     [Fact]
@@ -153,7 +156,7 @@ public class EffectsTests
     public void DragsKeepToTheirRules()
     {
         var play = new Play("Effects");
-        Assert.Contains("held dg2: active=True pos=(-0.2, -0.6, -1)", play.Do("wait 0.1", "drag dg2 FarCorner"));
+        Assert.Contains("held dg2: active=True pos=(0.4, -1.3, -1)", play.Do("wait 0.1", "drag dg2 FarCorner"));
         Assert.Equal(new Vector3(1, -2), Obj("dg2").transform.position);
 
         var held = play.Do("drag Draging Right");

@@ -89,6 +89,18 @@ public class FactoryTests
     }
 
     [Fact]
+    public void AStoredSoundOffSilencesTheScene()
+    {
+        foreach (var scene in new[] { "FactoryScene4", "FactoryScene7", "FactoryScene8", "PayOutScene" })
+        {
+            var play = new Play("Menu");
+            PlayerPrefs.SetInt("SoundOff", 1);
+            play.Do("load " + scene);
+            Assert.False(Get<AudioSource>("Sound1").enabled);
+        }
+    }
+
+    [Fact]
     public void Factory8UnlocksTheMarketAfterTwentyMatches()
     {
         var play = new Play("FactoryScene8");

@@ -86,6 +86,9 @@ public class MenuTests
         play.Do("wait 0.2", "tap InternetClose");
         Assert.False(Obj("InternetPopUp").activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt("b-2"));
+
+        // After a reload only the three locks of the new Menu retry a failed video load.
+        Assert.Equal(3, play.Do("load Menu", "wait 1").Split("HandleRewardBasedVideoFailedToLoad").Length - 1);
     }
 
     [Fact]
