@@ -296,14 +296,14 @@ public class PayOutManager : MonoBehaviour
         // AudioSource on.
         if (PlayerPrefs.GetInt("SoundOff") == 1)
         {
-            foreach (AudioSource indivAsource in FindObjectsOfType<AudioSource>() as AudioSource[])
+            foreach (AudioSource indivAsource in FindObjectsOfType<AudioSource>())
             {
                 indivAsource.enabled = false;
             }
         }
         else
         {
-            foreach (AudioSource indivAsource in FindObjectsOfType<AudioSource>() as AudioSource[])
+            foreach (AudioSource indivAsource in FindObjectsOfType<AudioSource>())
             {
                 indivAsource.enabled = true ;
             }

@@ -29,7 +29,7 @@ public class TextEnable : MonoBehaviour {
 				val+=Time.deltaTime*5;
 				this.gameObject.GetComponent< UnityEngine.UI.Text> ().text = ""+((int)val);
 			}else{
-				val = (float)startVal;
+				val = startVal;
 			}
 			if(waitingVal>=i_wait){
 				b_start = true;
