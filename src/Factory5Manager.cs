@@ -26,11 +26,11 @@ public class Factory5Manager : MonoBehaviour {
 	/// </summary>
 	private int _SelectedShine=1;
 	public Sprite[] _EggShine;
-	private Sprite _TEmpSprt;
+	private Sprite _ShineSprt;
 
 	void Start(){
 		_BskInd.SetActive (true);
-		_TEmpSprt = _EggShine [_SelectedShine - 1];
+		_ShineSprt = _EggShine [_SelectedShine - 1];
 		SetShine ();
 		CheckSound ();
 		_MoveBelt[0].transform.DOLocalMoveX (0, 2);
@@ -47,7 +47,7 @@ public class Factory5Manager : MonoBehaviour {
 	void SetShine(){
 		for (int i = 0; i < _BaskitHandler.Length; i++) {
 			for (int j = 2; j < 6; j++) {
-				_BaskitHandler [i].transform.GetChild (j).transform.GetChild (0).GetComponent<SpriteRenderer> ().sprite = _TEmpSprt;
+				_BaskitHandler [i].transform.GetChild (j).transform.GetChild (0).GetComponent<SpriteRenderer> ().sprite = _ShineSprt;
 			}
 		}
 	}
