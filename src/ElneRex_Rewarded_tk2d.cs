@@ -9,7 +9,7 @@ using GoogleMobileAds.Api;
 public class ElneRex_Rewarded_tk2d : MonoBehaviour
 {
 
-    private RewardBasedVideoAd rewardBasedVideo2;
+    private RewardBasedVideoAd rewardBasedVideo;
     private bool adAvailable;
     private bool has_requested = false;
     private string placementId = "rewardedVideo";
@@ -25,9 +25,9 @@ public class ElneRex_Rewarded_tk2d : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        rewardBasedVideo2 = RewardBasedVideoAd.Instance;
+        rewardBasedVideo = RewardBasedVideoAd.Instance;
 
-        rewardBasedVideo2.OnAdFailedToLoad += HandleRewardBasedVideoFailedToLoad;
+        rewardBasedVideo.OnAdFailedToLoad += HandleRewardBasedVideoFailedToLoad;
 
         RequestRewardBasedVideo();
 
@@ -58,7 +58,7 @@ public class ElneRex_Rewarded_tk2d : MonoBehaviour
         AdRequest request = new AdRequest.Builder().Build();
 
         // Load the rewarded video ad with our request.
-        rewardBasedVideo2.LoadAd(request, ElneRexAds.rewarded_id);
+        rewardBasedVideo.LoadAd(request, ElneRexAds.rewarded_id);
         has_requested = true;
 
     }
@@ -68,10 +68,10 @@ public class ElneRex_Rewarded_tk2d : MonoBehaviour
         Debug.Log("Clicked");
         // Google video first, then Unity Ads when ready, otherwise the popup animation; the Google
         // unlock is saved at Show, without waiting for the reward.
-        if (has_requested && rewardBasedVideo2.IsLoaded())
+        if (has_requested && rewardBasedVideo.IsLoaded())
         {
 
-            rewardBasedVideo2.Show();
+            rewardBasedVideo.Show();
             PlayerPrefs.SetInt(gameObject.name, 1);
 
             Destroy(GetComponent<ElneRex_Rewarded_tk2d>());
@@ -108,7 +108,7 @@ public class ElneRex_Rewarded_tk2d : MonoBehaviour
             // readiness.
             adAvailable = Advertisement.IsReady(placementId);
 
-            if ((!adAvailable) && (!rewardBasedVideo2.IsLoaded()))
+            if ((!adAvailable) && (!rewardBasedVideo.IsLoaded()))
             {
                 videoIcon.GetComponent<SpriteRenderer>().sprite = lockIcon;
 
